@@ -13,7 +13,7 @@ namespace PPM
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new startForm());
+            Application.Run(new fMain());
         }
     }
 }

@@ -1,0 +1,13 @@
+namespace registry
+{
+    public enum RegBaseKey
+    {
+        ClassesRoot,
+        CurrentConfig,
+        CurrentUser,
+        DynData,
+        LocalMachine,
+        PerformanceData,
+        Users
+    }
+}
