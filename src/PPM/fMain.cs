@@ -663,6 +663,7 @@ namespace PPM
         {
             this.SaveOpenedFile(true);
             this.SetMenuDisabled();
+            this.TrvDirFile.SelectedNode = null;
             this.TrvDirFile.Nodes.Clear();
             this.ClearTextBoxes();
             this.UfObj = new UserFile();
@@ -708,6 +709,7 @@ namespace PPM
             if (MessageBox.Show("Are you sure you want to delete file " + fileName + " ?", "Confirm", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
                 File.Delete(this.UfObj.FullPath);
+                this.TrvDirFile.SelectedNode = null;
                 this.ClearTextBoxes();
                 this.TrvDirFile.Nodes.Clear();
                 this.UfObj = new UserFile();
