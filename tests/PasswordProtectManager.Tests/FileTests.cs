@@ -20,9 +20,7 @@ namespace PasswordProtectManager.Tests
                     Assert.False(File.Exists(path));
                     Fill("bOK", "tbPass", "pw")(f);
                 });
-                PPM.fMain reopened = Start();
-                Click(reopened, "openToolStripMenuItem", Choose(path), Fill("bOK", "tbPass", "pw"));
-                Assert.Equal("new.ppmf", reopened.TrvDirFile.Nodes[0].Text);
+                Assert.Equal("new.ppmf", Reopen(path).TrvDirFile.Nodes[0].Text);
             });
         }
 
@@ -32,20 +30,76 @@ namespace PasswordProtectManager.Tests
             string path = Path.Combine(Dir, "mine.ppmf");
             OnUiThread(() =>
             {
-                PPM.fMain main = NewFile(path, "s3cret");
-                Click(main, "newToolStripMenuItem2", Fill("bAdd", "tbName", "mail", "tbLogin", "bob", "tbPass", "pw1", "tbURL", "http://mail.example", "tbOther", "note"));
+                PPM.fMain main = FileWithEntry(path);
                 Click(main, "saveToolStripMenuItem");
                 Assert.Equal("File saved", Get<ToolStripStatusLabel>(main, "statLabel").Text);
 
                 PPM.fMain reopened = Start();
                 Click(reopened, "openToolStripMenuItem", Choose(path),
                     Fill("bOK", "tbPass", "wrong"), Reply("Password incorrect!", "OK"),
-                    Fill("bOK", "tbPass", "s3cret"));
-                TreeNode entry = reopened.TrvDirFile.Nodes[0].Nodes["mail"];
-                reopened.TrvDirFile.SelectedNode = entry;
+                    Fill("bOK", "tbPass", "pw"));
+                reopened.TrvDirFile.SelectedNode = reopened.TrvDirFile.Nodes[0].Nodes["mail"];
                 Assert.Equal(new[] { "bob", "pw1", "http://mail.example", "note" },
                     new[] { "tbLogin", "tbPass", "tbURL", "tbOther" }.Select(b => Get<TextBox>(reopened, b).Text));
             });
+        }
+
+        [Fact]
+        public void CloseAsksToSaveAndClearsTheWindow()
+        {
+            string path = Path.Combine(Dir, "close.ppmf");
+            OnUiThread(() =>
+            {
+                PPM.fMain main = FileWithEntry(path);
+                Click(main, "closeToolStripMenuItem", Reply("Save changes for close.ppmf ?", "Yes"));
+                Assert.Empty(main.TrvDirFile.Nodes);
+                Assert.Equal("", Get<TextBox>(main, "tbLogin").Text);
+                Assert.False(Get<ToolStripButton>(main, "tsButSave").Enabled);
+
+                Click(main, "openToolStripMenuItem", Choose(path), Fill("bOK", "tbPass", "pw"));
+                main.TrvDirFile.SelectedNode = main.TrvDirFile.Nodes[0].Nodes["mail"];
+                Assert.Equal("bob", Get<TextBox>(main, "tbLogin").Text);
+            });
+        }
+
+        [Fact]
+        public void DeleteRemovesTheFileOnlyAfterYes()
+        {
+            string path = Path.Combine(Dir, "delete.ppmf");
+            OnUiThread(() =>
+            {
+                PPM.fMain main = FileWithEntry(path);
+                Click(main, "deleteToolStripMenuItem", Reply("Are you sure you want to delete file delete.ppmf ?", "No"));
+                Assert.True(File.Exists(path));
+                Click(main, "deleteToolStripMenuItem", Reply("Are you sure you want to delete file delete.ppmf ?", "Yes"));
+                Assert.False(File.Exists(path));
+                Assert.Empty(main.TrvDirFile.Nodes);
+
+                Click(main, "newToolStripMenuItem", Fill("bOK", "tbPath", path, "tbPass", "pw"));
+                Assert.Same(main.TrvDirFile.Nodes[0], main.TrvDirFile.SelectedNode);
+            });
+        }
+
+        [Fact]
+        public void DefaultFileOpensAtStartUntilItIsGone()
+        {
+            string path = Path.Combine(Dir, "default.ppmf");
+            OnUiThread(() =>
+            {
+                Click(NewFile(path, "pw"), "setFileAsDefaultToolStripMenuItem", Reply("File set as default", "OK"));
+                Assert.Equal("default.ppmf", Start(Fill("bOK", "tbPass", "pw")).TrvDirFile.Nodes[0].Text);
+                File.Delete(path);
+                Start(Reply("Default file not exists.", "OK"));
+                Start();
+            });
+        }
+
+        [Fact]
+        public void ExitSavesAfterYes()
+        {
+            string path = Path.Combine(Dir, "exit.ppmf");
+            OnUiThread(() => Click(FileWithEntry(path), "exitToolStripMenuItem", Reply("Save changes for exit.ppmf ?", "Yes")));
+            OnUiThread(() => Assert.Equal("mail", Reopen(path).TrvDirFile.Nodes[0].Nodes[0].Text));
         }
     }
 }

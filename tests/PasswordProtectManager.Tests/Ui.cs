@@ -38,7 +38,13 @@ namespace PasswordProtectManager.Tests
         protected static void OnUiThread(Action body)
         {
             Exception failure = null;
-            Thread thread = new Thread(() => { try { body(); } catch (Exception e) { failure = e; } });
+            Thread thread = new Thread(() =>
+            {
+                try { body(); }
+                catch (Exception e) { failure = e; }
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                    form.Dispose();
+            });
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             thread.Join();
@@ -143,6 +149,30 @@ namespace PasswordProtectManager.Tests
             PPM.fMain main = Start();
             Click(main, "newToolStripMenuItem", Fill("bOK", "tbPath", path, "tbPass", password));
             return main;
+        }
+
+        /// <summary>A new file with password "pw" and, not yet saved, the entry "mail" under its root, selected.</summary>
+        protected static PPM.fMain FileWithEntry(string path)
+        {
+            PPM.fMain main = NewFile(path, "pw");
+            Click(main, "newToolStripMenuItem2", Fill("bAdd", "tbName", "mail", "tbLogin", "bob", "tbPass", "pw1", "tbURL", "http://mail.example", "tbOther", "note"));
+            return main;
+        }
+
+        /// <summary>File > Open of path with password "pw" in a newly started main window.</summary>
+        protected static PPM.fMain Reopen(string path)
+        {
+            PPM.fMain main = Start();
+            Click(main, "openToolStripMenuItem", Choose(path), Fill("bOK", "tbPass", "pw"));
+            return main;
+        }
+
+        /// <summary>Types label into the tree's label editor and ends the edit.</summary>
+        protected static void Rename(TreeView tree, string label, params Action<Form>[] answers)
+        {
+            TreeNode node = Get<TreeNode>(tree, "edit_node");
+            Get<TextBox>(tree, "edit_text_box").Text = label;
+            Answer(() => node.EndEdit(false), answers);
         }
     }
 }
