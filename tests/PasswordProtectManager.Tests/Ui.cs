@@ -52,6 +52,17 @@ namespace PasswordProtectManager.Tests
                 throw new Exception(failure.Message, failure);
         }
 
+        /// <summary>Lets the thread's message loop run for a while.</summary>
+        protected static void Pump(double seconds)
+        {
+            DateTime until = DateTime.Now.AddSeconds(seconds);
+            while (DateTime.Now < until)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
         protected static T Get<T>(object owner, string field)
         {
             return (T)owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);

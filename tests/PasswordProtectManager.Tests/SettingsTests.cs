@@ -6,11 +6,12 @@ using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using Xunit;
 
 namespace PasswordProtectManager.Tests
 {
-    public class UpdateTests : Ui
+    public class SettingsTests : Ui
     {
         [Fact]
         public void StartTellsOfANewVersionWhileCheckForUpdatesIsTicked()
@@ -28,6 +29,20 @@ namespace PasswordProtectManager.Tests
                 Click(main, "checkForUpdatesToolStripMenuItem");
                 WithUpdateService(Application.ProductVersion, () =>
                     Assert.True(Get<ToolStripMenuItem>(Start(), "checkForUpdatesToolStripMenuItem").Checked));
+            });
+        }
+
+        [Fact]
+        public void StartWithWindowsPutsAndRemovesTheRunValue()
+        {
+            OnUiThread(() =>
+            {
+                PPM.fMain main = Start();
+                Click(main, "openWithToolStripMenuItem");
+                Assert.Equal(Application.ExecutablePath, Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run").GetValue("ppm"));
+                Assert.True(Get<ToolStripMenuItem>(Start(), "openWithToolStripMenuItem").Checked);
+                Click(main, "openWithToolStripMenuItem");
+                Assert.False(Get<ToolStripMenuItem>(Start(), "openWithToolStripMenuItem").Checked);
             });
         }
 
