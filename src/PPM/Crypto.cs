@@ -158,6 +158,26 @@ namespace PPM
 		}
 
 		/// <summary>
+		/// Encrypt data to file
+		/// </summary>
+		/// <param name="data">Raw data</param>
+		/// <param name="outFile">Output file</param>
+		/// <param name="pass">Pass</param>
+		/// <param name="direction">Encrypt or decrypt</param>
+		public void CryptoFile(byte[] data, string outFile, string pass, CryptoDirection direction)
+		{
+			// check pass
+			if (pass == null || pass.Length == 0)
+				throw new Exception("Pass invalide");
+
+			// crypto
+			Vizhener(ref data, GetHash(pass), direction);
+
+			// write data
+			WriteFile(outFile, data);
+		}
+
+		/// <summary>
 		/// Encrypt to temp file
 		/// </summary>
 		/// <param name="inFile">Input file</param>

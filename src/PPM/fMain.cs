@@ -829,7 +829,7 @@ namespace PPM
                 if (!showQuestion || (MessageBox.Show("Save changes for " + fileName + " ?", "Password Protect Manager", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes))
                 {
                     this.SaveInfoFileFromPanel();
-                    FileStream serializationStream = File.Create(this.UfObj.FullPath + ".tmp");
+                    MemoryStream serializationStream = new MemoryStream();
                     BinaryFormatter formatter = new BinaryFormatter();
                     if (this.trvDirFile.Nodes.Count > 0)
                     {
@@ -837,8 +837,7 @@ namespace PPM
                     }
                     formatter.Serialize(serializationStream, this.UfObj);
                     serializationStream.Close();
-                    new Crypto().CryptoFile(this.UfObj.FullPath + ".tmp", this.UfObj.FullPath, this.UfObj.Password, Crypto.CryptoDirection.Encrypt);
-                    File.Delete(this.UfObj.FullPath + ".tmp");
+                    new Crypto().CryptoFile(serializationStream.ToArray(), this.UfObj.FullPath, this.UfObj.Password, Crypto.CryptoDirection.Encrypt);
                     this.statLabel.Text = "File saved";
                 }
             }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -31,8 +32,16 @@ namespace PasswordProtectManager.Tests
             OnUiThread(() =>
             {
                 PPM.fMain main = FileWithEntry(path);
-                Click(main, "saveToolStripMenuItem");
+                List<string> created = new List<string>();
+                using (FileSystemWatcher watcher = new FileSystemWatcher(Dir))
+                {
+                    watcher.Created += (sender, e) => created.Add(e.Name);
+                    watcher.EnableRaisingEvents = true;
+                    Click(main, "saveToolStripMenuItem");
+                    Pump(0.5);
+                }
                 Assert.Equal("File saved", Get<ToolStripStatusLabel>(main, "statLabel").Text);
+                Assert.Empty(created);
 
                 PPM.fMain reopened = Start();
                 Click(reopened, "openToolStripMenuItem", Choose(path),
