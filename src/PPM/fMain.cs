@@ -856,12 +856,13 @@ namespace PPM
             input.ShowDialog(this);
             while (input.isOK)
             {
+                Crypto crypto = new Crypto();
+                FileStream serializationStream = null;
                 try
                 {
                     pass = input.TbPass.Text;
-                    Crypto crypto = new Crypto();
                     string str4 = crypto.CryptoFile(fileName, pass, Crypto.CryptoDirection.Decrypt);
-                    FileStream serializationStream = File.Open(str4, FileMode.Open);
+                    serializationStream = File.Open(str4, FileMode.Open);
                     BinaryFormatter formatter = new BinaryFormatter();
                     this.UfObj = (UserFile)formatter.Deserialize(serializationStream);
                     this.UfObj.FullPath = fileName;
@@ -931,6 +932,11 @@ namespace PPM
                 }
                 finally
                 {
+                    if (serializationStream != null)
+                    {
+                        serializationStream.Close();
+                    }
+                    crypto.Dispose();
                     if (!flag2)
                     {
                         input.ShowDialog(this);

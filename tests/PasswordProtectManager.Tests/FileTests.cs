@@ -43,10 +43,12 @@ namespace PasswordProtectManager.Tests
                 Assert.Equal("File saved", Get<ToolStripStatusLabel>(main, "statLabel").Text);
                 Assert.Empty(created);
 
+                string[] temporary = Directory.GetFiles(Path.GetTempPath(), "tmp*.tmp");
                 PPM.fMain reopened = Start();
                 Click(reopened, "openToolStripMenuItem", Choose(path),
                     Fill("bOK", "tbPass", "wrong"), Reply("Password incorrect!", "OK"),
                     Fill("bOK", "tbPass", "pw"));
+                Assert.Empty(Directory.GetFiles(Path.GetTempPath(), "tmp*.tmp").Except(temporary));
                 reopened.TrvDirFile.SelectedNode = reopened.TrvDirFile.Nodes[0].Nodes["mail"];
                 Assert.Equal(new[] { "bob", "pw1", "http://mail.example", "note" },
                     new[] { "tbLogin", "tbPass", "tbURL", "tbOther" }.Select(b => Get<TextBox>(reopened, b).Text));
