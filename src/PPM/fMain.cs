@@ -751,7 +751,7 @@ namespace PPM
 
         private void fMain_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (this.isRealyClose)
+            if (this.isRealyClose || (e.CloseReason == CloseReason.WindowsShutDown))
             {
                 this.SaveOpenedFile(true);
             }
