@@ -608,8 +608,9 @@ namespace PPM
                 {
                     this.SaveOpenedFile(false);
                 }
-                catch (Exception)
+                catch (Exception exception)
                 {
+                    MessageBox.Show(exception.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
             }
         }
