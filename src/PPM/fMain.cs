@@ -122,20 +122,20 @@ namespace PPM
 
         private void Form1_Load(object sender, EventArgs e)
         {
-            object obj2;
+            object value;
             using (registry.EvnodexRegistry reg = new registry.EvnodexRegistry(registry.RegBaseKey.LocalMachine, RegPath.programmPath))
             {
-                object obj3;
-                if (reg.Get(RegPath.defaultFileName, out obj3))
+                object defaultFile;
+                if (reg.Get(RegPath.defaultFileName, out defaultFile))
                 {
-                    if (!File.Exists(obj3.ToString()))
+                    if (!File.Exists(defaultFile.ToString()))
                     {
                         MessageBox.Show("Default file not exists.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         reg.Del(RegPath.defaultFileName);
                     }
                     else
                     {
-                        this.FullPathToFile = obj3.ToString();
+                        this.FullPathToFile = defaultFile.ToString();
                         this.OpenPPMFile(this.FullPathToFile);
                     }
                 }
@@ -143,7 +143,7 @@ namespace PPM
                 {
                     this.SetMenuDisabled();
                 }
-                if (reg.Get(RegPath.updateName, out obj2))
+                if (reg.Get(RegPath.updateName, out value))
                 {
                     this.checkForUpdatesToolStripMenuItem.Checked = true;
                     try
@@ -160,9 +160,9 @@ namespace PPM
                 }
                 this.Sinhronise();
             }
-            using (registry.EvnodexRegistry re = new registry.EvnodexRegistry(registry.RegBaseKey.LocalMachine, RegPath.runPath))
+            using (registry.EvnodexRegistry reg = new registry.EvnodexRegistry(registry.RegBaseKey.LocalMachine, RegPath.runPath))
             {
-                if (re.Get(RegPath.runName, out obj2))
+                if (reg.Get(RegPath.runName, out value))
                 {
                     this.openWithToolStripMenuItem.Checked = true;
                 }
@@ -600,9 +600,9 @@ namespace PPM
         private void newToolStripMenuItem_Click(object sender, EventArgs e)
         {
             this.SaveOpenedFile(true);
-            fNewPPMFile file = new fNewPPMFile();
-            file.ShowDialog(this);
-            if (file.isOK)
+            fNewPPMFile newFile = new fNewPPMFile();
+            newFile.ShowDialog(this);
+            if (newFile.isOK)
             {
                 try
                 {
@@ -851,8 +851,7 @@ namespace PPM
 
         private void OpenPPMFile(string fileName)
         {
-            string pass;
-            bool flag2 = false;
+            bool isOpened = false;
             fPassInput input = new fPassInput();
             input.ShowDialog(this);
             while (input.isOK)
@@ -861,9 +860,8 @@ namespace PPM
                 FileStream serializationStream = null;
                 try
                 {
-                    pass = input.TbPass.Text;
-                    string str4 = crypto.CryptoFile(fileName, pass, Crypto.CryptoDirection.Decrypt);
-                    serializationStream = File.Open(str4, FileMode.Open);
+                    string tempFile = crypto.CryptoFile(fileName, input.TbPass.Text, Crypto.CryptoDirection.Decrypt);
+                    serializationStream = File.Open(tempFile, FileMode.Open);
                     BinaryFormatter formatter = new BinaryFormatter();
                     this.UfObj = (UserFile)formatter.Deserialize(serializationStream);
                     this.UfObj.FullPath = fileName;
@@ -871,10 +869,10 @@ namespace PPM
                     this.trvDirFile.Nodes.Add(Path.GetFileName(fileName), Path.GetFileName(fileName), 0, 1);
                     foreach (PassDescr descr in this.UfObj.ArrPassDescr)
                     {
-                        string str5 = descr.DirPath;
+                        string dirPath = descr.DirPath;
                         int startIndex = 0;
-                        int index = str5.IndexOf(@"\", startIndex);
-                        string key = str5.Substring(startIndex, index - startIndex);
+                        int index = dirPath.IndexOf(@"\", startIndex);
+                        string key = dirPath.Substring(startIndex, index - startIndex);
                         TreeNode node = null;
                         if (!this.TrvDirFile.Nodes.ContainsKey(key))
                         {
@@ -888,10 +886,10 @@ namespace PPM
                         do
                         {
                             startIndex = index + 1;
-                            index = str5.IndexOf(@"\", startIndex);
-                            if (str5.IndexOf(@"\", startIndex) > 0)
+                            index = dirPath.IndexOf(@"\", startIndex);
+                            if (dirPath.IndexOf(@"\", startIndex) > 0)
                             {
-                                key = str5.Substring(startIndex, index - startIndex);
+                                key = dirPath.Substring(startIndex, index - startIndex);
                                 if (!node.Nodes.ContainsKey(key))
                                 {
                                     node = node.Nodes.Add(key, key, 0, 1);
@@ -904,20 +902,20 @@ namespace PPM
                             }
                             else
                             {
-                                key = str5.Substring(startIndex);
+                                key = dirPath.Substring(startIndex);
                                 node = node.Nodes.Add(key, key, 2, 2);
                                 node.ContextMenuStrip = this.nodeMenu;
                                 node.Tag = descr;
                             }
                         }
-                        while (str5.IndexOf(@"\", startIndex) > 0);
+                        while (dirPath.IndexOf(@"\", startIndex) > 0);
                     }
                     serializationStream.Close();
                     crypto.Dispose();
                     this.UfObj.FullPath = fileName;
                     this.SetMenuEnabled();
                     this.statLabel.Text = "File opened";
-                    flag2 = true;
+                    isOpened = true;
                 }
                 catch (SerializationException)
                 {
@@ -938,7 +936,7 @@ namespace PPM
                         serializationStream.Close();
                     }
                     crypto.Dispose();
-                    if (!flag2)
+                    if (!isOpened)
                     {
                         input.ShowDialog(this);
                     }
@@ -948,7 +946,7 @@ namespace PPM
                     }
                 }
             }
-            if (!flag2)
+            if (!isOpened)
             {
                 this.SetMenuDisabled();
             }
