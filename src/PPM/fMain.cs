@@ -21,7 +21,7 @@ namespace PPM
         private ToolStripButton tsButOpen;
         private ToolStripButton tsButSave;
         private ToolStripButton tsButDelete;
-        private StatusStrip toolStrip;
+        private StatusStrip statusStrip;
         private ToolStripStatusLabel statLabel;
         private Timer timerStatusLabelChange;
         private ToolStripButton tsButClose;
@@ -42,7 +42,7 @@ namespace PPM
         private ToolStripSeparator toolStripSeparator2;
         private ToolStripMenuItem deleteToolStripMenuItem2;
         private OpenFileDialog ofdMenuOpen;
-        private ToolStripMenuItem openWithToolStripMenuItem;
+        private ToolStripMenuItem startWithWindowsToolStripMenuItem;
         private ToolStripMenuItem checkForUpdatesToolStripMenuItem;
         private ErrorProvider eProv;
         private ToolStripMenuItem setFileAsDefaultToolStripMenuItem;
@@ -58,7 +58,7 @@ namespace PPM
         private ToolStripMenuItem exitToolStripMenuItem;
         private ToolStripMenuItem settingsToolStripMenuItem;
         private ToolStripMenuItem aboutToolStripMenuItem;
-        private ToolStripMenuItem bToolStripMenuItem;
+        private ToolStripMenuItem buyProgramToolStripMenuItem;
         private ToolStripSeparator toolStripMenuItem1;
         private ToolStripMenuItem webSiteToolStripMenuItem;
         private ToolStripMenuItem helpToolStripMenuItem;
@@ -120,7 +120,7 @@ namespace PPM
             }
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void fMain_Load(object sender, EventArgs e)
         {
             object value;
             using (registry.EvnodexRegistry reg = new registry.EvnodexRegistry(registry.RegBaseKey.LocalMachine, RegPath.programmPath))
@@ -164,7 +164,7 @@ namespace PPM
             {
                 if (reg.Get(RegPath.runName, out value))
                 {
-                    this.openWithToolStripMenuItem.Checked = true;
+                    this.startWithWindowsToolStripMenuItem.Checked = true;
                 }
             }
         }
@@ -213,10 +213,10 @@ namespace PPM
             this.toolStripMenuItem2 = new ToolStripSeparator();
             this.exitToolStripMenuItem = new ToolStripMenuItem();
             this.settingsToolStripMenuItem = new ToolStripMenuItem();
-            this.openWithToolStripMenuItem = new ToolStripMenuItem();
+            this.startWithWindowsToolStripMenuItem = new ToolStripMenuItem();
             this.checkForUpdatesToolStripMenuItem = new ToolStripMenuItem();
             this.aboutToolStripMenuItem = new ToolStripMenuItem();
-            this.bToolStripMenuItem = new ToolStripMenuItem();
+            this.buyProgramToolStripMenuItem = new ToolStripMenuItem();
             this.webSiteToolStripMenuItem = new ToolStripMenuItem();
             this.helpToolStripMenuItem = new ToolStripMenuItem();
             this.otherProgramToolStripMenuItem = new ToolStripMenuItem();
@@ -241,7 +241,7 @@ namespace PPM
             this.tsButSave = new ToolStripButton();
             this.tsButClose = new ToolStripButton();
             this.tsButDelete = new ToolStripButton();
-            this.toolStrip = new StatusStrip();
+            this.statusStrip = new StatusStrip();
             this.statLabel = new ToolStripStatusLabel();
             this.timerStatusLabelChange = new Timer(this.components);
             this.niTray = new NotifyIcon(this.components);
@@ -253,7 +253,7 @@ namespace PPM
             this.gbPassword.SuspendLayout();
             ((ISupportInitialize)this.eProv).BeginInit();
             this.toolStripTopPanel.SuspendLayout();
-            this.toolStrip.SuspendLayout();
+            this.statusStrip.SuspendLayout();
             this.trayMenu.SuspendLayout();
             this.SuspendLayout();
             this.nodeMenu.Items.AddRange(new ToolStripItem[] { this.directoryToolStripMenuItem, this.infoFileToolStripMenuItem });
@@ -369,28 +369,28 @@ namespace PPM
             this.exitToolStripMenuItem.Size = new Size(173, 22);
             this.exitToolStripMenuItem.Text = "Exit";
             this.exitToolStripMenuItem.Click += new EventHandler(this.exitToolStripMenuItem_Click);
-            this.settingsToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.openWithToolStripMenuItem, this.checkForUpdatesToolStripMenuItem });
+            this.settingsToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.startWithWindowsToolStripMenuItem, this.checkForUpdatesToolStripMenuItem });
             this.settingsToolStripMenuItem.Name = "settingsToolStripMenuItem";
             this.settingsToolStripMenuItem.Size = new Size(58, 20);
             this.settingsToolStripMenuItem.Text = "Settings";
-            this.openWithToolStripMenuItem.CheckOnClick = true;
-            this.openWithToolStripMenuItem.Name = "openWithToolStripMenuItem";
-            this.openWithToolStripMenuItem.Size = new Size(178, 22);
-            this.openWithToolStripMenuItem.Text = "Start with Windows";
-            this.openWithToolStripMenuItem.Click += new EventHandler(this.openWithToolStripMenuItem_Click);
+            this.startWithWindowsToolStripMenuItem.CheckOnClick = true;
+            this.startWithWindowsToolStripMenuItem.Name = "startWithWindowsToolStripMenuItem";
+            this.startWithWindowsToolStripMenuItem.Size = new Size(178, 22);
+            this.startWithWindowsToolStripMenuItem.Text = "Start with Windows";
+            this.startWithWindowsToolStripMenuItem.Click += new EventHandler(this.startWithWindowsToolStripMenuItem_Click);
             this.checkForUpdatesToolStripMenuItem.CheckOnClick = true;
             this.checkForUpdatesToolStripMenuItem.Name = "checkForUpdatesToolStripMenuItem";
             this.checkForUpdatesToolStripMenuItem.Size = new Size(178, 22);
             this.checkForUpdatesToolStripMenuItem.Text = "Check for updates";
             this.checkForUpdatesToolStripMenuItem.Click += new EventHandler(this.checkForUpdatesToolStripMenuItem_Click);
-            this.aboutToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.bToolStripMenuItem, this.webSiteToolStripMenuItem, this.helpToolStripMenuItem, this.otherProgramToolStripMenuItem });
+            this.aboutToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.buyProgramToolStripMenuItem, this.webSiteToolStripMenuItem, this.helpToolStripMenuItem, this.otherProgramToolStripMenuItem });
             this.aboutToolStripMenuItem.Name = "aboutToolStripMenuItem";
             this.aboutToolStripMenuItem.Size = new Size(48, 20);
             this.aboutToolStripMenuItem.Text = "About";
-            this.bToolStripMenuItem.Name = "bToolStripMenuItem";
-            this.bToolStripMenuItem.Size = new Size(226, 22);
-            this.bToolStripMenuItem.Text = "Buy program";
-            this.bToolStripMenuItem.Click += new EventHandler(this.bToolStripMenuItem_Click);
+            this.buyProgramToolStripMenuItem.Name = "buyProgramToolStripMenuItem";
+            this.buyProgramToolStripMenuItem.Size = new Size(226, 22);
+            this.buyProgramToolStripMenuItem.Text = "Buy program";
+            this.buyProgramToolStripMenuItem.Click += new EventHandler(this.buyProgramToolStripMenuItem_Click);
             this.webSiteToolStripMenuItem.Name = "webSiteToolStripMenuItem";
             this.webSiteToolStripMenuItem.Size = new Size(226, 22);
             this.webSiteToolStripMenuItem.Text = "Web site";
@@ -531,15 +531,15 @@ namespace PPM
             this.tsButDelete.Size = new Size(64, 26);
             this.tsButDelete.Text = "Delete";
             this.tsButDelete.Click += new EventHandler(this.deleteToolStripMenuItem_Click);
-            this.toolStrip.Items.AddRange(new ToolStripItem[] { this.statLabel });
-            this.toolStrip.Location = new Point(0, 365);
-            this.toolStrip.Name = "toolStrip";
-            this.toolStrip.Size = new Size(439, 22);
-            this.toolStrip.TabIndex = 8;
+            this.statusStrip.Items.AddRange(new ToolStripItem[] { this.statLabel });
+            this.statusStrip.Location = new Point(0, 365);
+            this.statusStrip.Name = "statusStrip";
+            this.statusStrip.Size = new Size(439, 22);
+            this.statusStrip.TabIndex = 8;
             this.statLabel.Name = "statLabel";
             this.statLabel.Size = new Size(31, 17);
             this.statLabel.Text = "none";
-            this.statLabel.TextChanged += new EventHandler(this.toolStripStatusLabel1_TextChanged);
+            this.statLabel.TextChanged += new EventHandler(this.statLabel_TextChanged);
             this.timerStatusLabelChange.Interval = 3000;
             this.timerStatusLabelChange.Tick += new EventHandler(this.timerStatusLabelChange_Tick);
             this.niTray.ContextMenuStrip = this.trayMenu;
@@ -570,7 +570,7 @@ namespace PPM
             this.Controls.Add(this.bCLog);
             this.Controls.Add(this.gbPassword);
             this.Controls.Add(this.trvDirFile);
-            this.Controls.Add(this.toolStrip);
+            this.Controls.Add(this.statusStrip);
             this.FormBorderStyle = FormBorderStyle.FixedSingle;
             this.Icon = (Icon)resources.GetObject("$this.Icon");
             this.MainMenuStrip = this.mainMenu;
@@ -581,7 +581,7 @@ namespace PPM
             this.FormClosed += new FormClosedEventHandler(this.fMain_FormClosed);
             this.Resize += new EventHandler(this.fMain_Resize);
             this.FormClosing += new FormClosingEventHandler(this.fMain_FormClosing);
-            this.Load += new EventHandler(this.Form1_Load);
+            this.Load += new EventHandler(this.fMain_Load);
             this.nodeMenu.ResumeLayout(false);
             this.mainMenu.ResumeLayout(false);
             this.mainMenu.PerformLayout();
@@ -590,8 +590,8 @@ namespace PPM
             ((ISupportInitialize)this.eProv).EndInit();
             this.toolStripTopPanel.ResumeLayout(false);
             this.toolStripTopPanel.PerformLayout();
-            this.toolStrip.ResumeLayout(false);
-            this.toolStrip.PerformLayout();
+            this.statusStrip.ResumeLayout(false);
+            this.statusStrip.PerformLayout();
             this.trayMenu.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
@@ -952,11 +952,11 @@ namespace PPM
             }
         }
 
-        private void openWithToolStripMenuItem_Click(object sender, EventArgs e)
+        private void startWithWindowsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             using (registry.EvnodexRegistry reg = new registry.EvnodexRegistry(registry.RegBaseKey.LocalMachine, RegPath.runPath))
             {
-                if (this.openWithToolStripMenuItem.Checked)
+                if (this.startWithWindowsToolStripMenuItem.Checked)
                 {
                     reg.Put(RegPath.runName, Application.ExecutablePath);
                 }
@@ -1057,7 +1057,7 @@ namespace PPM
             }
         }
 
-        private void bToolStripMenuItem_Click(object sender, EventArgs e)
+        private void buyProgramToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Process.Start(@"https://www.plimus.com/jsp/buynow.jsp?contractId=CONTRACT_ID");
         }
@@ -1085,7 +1085,7 @@ namespace PPM
             }
         }
 
-        private void toolStripStatusLabel1_TextChanged(object sender, EventArgs e)
+        private void statLabel_TextChanged(object sender, EventArgs e)
         {
             if (!this.timerStatusLabelChange.Enabled)
             {

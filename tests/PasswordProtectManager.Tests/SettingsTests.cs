@@ -38,11 +38,11 @@ namespace PasswordProtectManager.Tests
             OnUiThread(() =>
             {
                 PPM.fMain main = Start();
-                Click(main, "openWithToolStripMenuItem");
+                Click(main, "startWithWindowsToolStripMenuItem");
                 Assert.Equal(Application.ExecutablePath, Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run").GetValue("ppm"));
-                Assert.True(Get<ToolStripMenuItem>(Start(), "openWithToolStripMenuItem").Checked);
-                Click(main, "openWithToolStripMenuItem");
-                Assert.False(Get<ToolStripMenuItem>(Start(), "openWithToolStripMenuItem").Checked);
+                Assert.True(Get<ToolStripMenuItem>(Start(), "startWithWindowsToolStripMenuItem").Checked);
+                Click(main, "startWithWindowsToolStripMenuItem");
+                Assert.False(Get<ToolStripMenuItem>(Start(), "startWithWindowsToolStripMenuItem").Checked);
             });
         }
 
