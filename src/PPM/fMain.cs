@@ -738,7 +738,7 @@ namespace PPM
             }
             if ((tn.ImageIndex == 2) && (tn.Tag != null))
             {
-                this.UfObj.ArrPassDescr.Remove(tn.Tag as PassDescr);
+                this.UfObj.ArrPassDescr.Remove(tn.Tag);
             }
         }
 
@@ -817,9 +817,9 @@ namespace PPM
 
         private void Sinhronise()
         {
-            this.tsButDelete.Enabled = this.deleteToolStripMenuItem.Enabled ? true : false;
-            this.tsButSave.Enabled = this.saveToolStripMenuItem.Enabled ? true : false;
-            this.tsButClose.Enabled = this.closeToolStripMenuItem.Enabled ? true : false;
+            this.tsButDelete.Enabled = this.deleteToolStripMenuItem.Enabled;
+            this.tsButSave.Enabled = this.saveToolStripMenuItem.Enabled;
+            this.tsButClose.Enabled = this.closeToolStripMenuItem.Enabled;
         }
 
         private void SaveOpenedFile(bool showQuestion)
@@ -986,7 +986,7 @@ namespace PPM
         {
             if (this.tbLogin.Text.Length != 0)
             {
-                System.Windows.Forms.Clipboard.SetText(this.tbLogin.Text);
+                Clipboard.SetText(this.tbLogin.Text);
                 this.statLabel.Text = "Login in clipboard";
             }
             else
@@ -999,7 +999,7 @@ namespace PPM
         {
             if (this.tbPass.Text.Length != 0)
             {
-                System.Windows.Forms.Clipboard.SetText(this.tbPass.Text);
+                Clipboard.SetText(this.tbPass.Text);
                 this.statLabel.Text = "Password in clipboard";
             }
             else
@@ -1012,7 +1012,7 @@ namespace PPM
         {
             if (this.tbURL.Text.Length != 0)
             {
-                System.Windows.Forms.Clipboard.SetText(this.tbURL.Text);
+                Clipboard.SetText(this.tbURL.Text);
                 this.statLabel.Text = "URL in clipboard";
             }
             else
@@ -1025,7 +1025,7 @@ namespace PPM
         {
             if (this.tbOther.Text.Length != 0)
             {
-                System.Windows.Forms.Clipboard.SetText(this.tbOther.Text);
+                Clipboard.SetText(this.tbOther.Text);
                 this.statLabel.Text = "Other information in clipboard";
             }
             else
