@@ -50,8 +50,7 @@ namespace PPM
 
         private void bGenPass_Click(object sender, EventArgs e)
         {
-            string s = cGenPassword.GenPassword((byte)nupPassLenght.Value);
-            tbPass.Text = s;
+            tbPass.Text = cGenPassword.GenPassword((byte)nupPassLenght.Value);
         }
     }
 }
